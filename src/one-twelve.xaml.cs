@@ -65,9 +65,9 @@ namespace guessMe
             Random randPicture = new Random();
             int idgambar = randPicture.Next(1, 27);
             XElement xml_tampungan = XElement.Load("data.xml");
-            var data_xml = from user in xml_tampungan.Elements("member")
-                           where (int)user.Element("id") == idgambar
-                           select new { url = user.Element("flag").Value, nama = user.Element("nama").Value };
+            var data_xml = from member in xml_tampungan.Elements("member")
+                           where (int)member.Element("id") == idgambar
+                           select new { url = member.Element("flag").Value, nama = member.Element("nama").Value };
 
             foreach (var tampungan in data_xml)
             {
